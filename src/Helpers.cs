@@ -9,9 +9,9 @@ namespace TreeFolder
 		public static string CopyDelivery(string sourceDir, string[] deliveryDirArr, string targetPlatform)
 		{
 			var result = string.Empty;
-			// The platform name is wrapped in backslashes so only a whole path segment matches,
+			// The platform name is wrapped in directory separators so only a whole path segment matches,
 			// e.g. "x64" matches "\x64\" but not "\x64old\".
-			targetPlatform = @"\" + targetPlatform.ToLower() + @"\";
+			targetPlatform = Path.DirectorySeparatorChar + targetPlatform.ToLower() + Path.DirectorySeparatorChar;
 			try
 			{
 				var filer = new DirectoryInfo(sourceDir);

@@ -20,10 +20,11 @@ namespace TreeFolder
 				var sffcountDic = new Dictionary<string, int>();
 				foreach (var f in allFilers)
 				{
-					// Keys are lower-cased file names, so two built files with the same name in
-					// different subfolders make Add throw.
-					sfPathDic.Add(f.Name.ToLower(), f.FullName);
-					sffcountDic.Add(f.Name.ToLower(), 0);
+					// Keys are lower-cased file names; of two built files with the same name in
+					// different subfolders, the one under the platform folder is kept, else the first.
+					if (!sfPathDic.ContainsKey(f.Name.ToLower()) || f.FullName.ToLower().Contains(targetPlatform))
+						sfPathDic[f.Name.ToLower()] = f.FullName;
+					sffcountDic[f.Name.ToLower()] = 0;
 				}
 
 				foreach (string deliveryDir in deliveryDirArr)

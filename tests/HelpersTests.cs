@@ -20,7 +20,8 @@ namespace TreeFolder
 		public void MainCopiesBuiltFilesIntoPlatformFoldersOnly()
 		{
 			Put("src/bin/App.dll", "new");
-			Put("src/Lib.dll", "new");
+			Put("src/x64/Lib.dll", "new");
+			Put("src/x86/lib.dll", "x86");
 			Put("src/Only.txt", "new");
 			var hits = new[] { Put("d1/x64/app.dll", "old"), Put("d2/pkg/x64/Lib.dll", "old") };
 			var misses = new[] { Put("d1/x86/App.dll", "old"), Put("d2/x64old/Lib.dll", "old") };
@@ -43,11 +44,6 @@ namespace TreeFolder
 		[Fact]
 		public void ErrorsReturnTheirMessage()
 		{
-			Put("src/one/a.dll", "new");
-			Put("src/two/A.dll", "new");
-			var delivery = Put("d/x64/a.dll", "old");
-			Assert.Contains("a.dll", Helpers.CopyDelivery(root + "/src", new[] { root + "/d" }, "x64"));
-			Assert.Equal("old", File.ReadAllText(delivery));
 			Assert.Contains(root + "/missing", Helpers.CopyDelivery(root + "/missing", new[] { root + "/d" }, "x64"));
 		}
 	}

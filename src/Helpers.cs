@@ -14,39 +14,39 @@ namespace TreeFolder
 			targetPlatform = Path.DirectorySeparatorChar + targetPlatform.ToLower() + Path.DirectorySeparatorChar;
 			try
 			{
-				var filer = new DirectoryInfo(sourceDir);
-				var allFilers = filer.GetFiles("*.*", SearchOption.AllDirectories);
-				var sfPathDic = new Dictionary<string, string>();
-				var sffcountDic = new Dictionary<string, int>();
-				foreach (var f in allFilers)
+				var sourceFolder = new DirectoryInfo(sourceDir);
+				var builtFiles = sourceFolder.GetFiles("*.*", SearchOption.AllDirectories);
+				var builtPathByName = new Dictionary<string, string>();
+				var copyCountByName = new Dictionary<string, int>();
+				foreach (var f in builtFiles)
 				{
 					// Keys are lower-cased file names; of two built files with the same name in
 					// different subfolders, the one under the platform folder is kept, else the first.
-					if (!sfPathDic.ContainsKey(f.Name.ToLower()) || f.FullName.ToLower().Contains(targetPlatform))
-						sfPathDic[f.Name.ToLower()] = f.FullName;
-					sffcountDic[f.Name.ToLower()] = 0;
+					if (!builtPathByName.ContainsKey(f.Name.ToLower()) || f.FullName.ToLower().Contains(targetPlatform))
+						builtPathByName[f.Name.ToLower()] = f.FullName;
+					copyCountByName[f.Name.ToLower()] = 0;
 				}
 
 				foreach (string deliveryDir in deliveryDirArr)
 				{
-					var filer1 = new DirectoryInfo(deliveryDir);
-					var allFiler1 = filer1.GetFiles("*.*", SearchOption.AllDirectories);
-					foreach (var f in allFiler1)
+					var deliveryFolder = new DirectoryInfo(deliveryDir);
+					var deliveryFiles = deliveryFolder.GetFiles("*.*", SearchOption.AllDirectories);
+					foreach (var f in deliveryFiles)
 					{
-						if (sfPathDic.ContainsKey(f.Name.ToLower()) && f.FullName.ToLower().Contains(targetPlatform))
+						if (builtPathByName.ContainsKey(f.Name.ToLower()) && f.FullName.ToLower().Contains(targetPlatform))
 						{
 							// Existing delivery files are overwritten; a built file may be copied
 							// to several places.
-							File.Copy(sfPathDic[f.Name.ToLower()], f.FullName, true);
-							sffcountDic[f.Name.ToLower()] += 1;
+							File.Copy(builtPathByName[f.Name.ToLower()], f.FullName, true);
+							copyCountByName[f.Name.ToLower()] += 1;
 						}
 					}
 				}
 				var sb = new StringBuilder();
-				foreach (var sffcount in sffcountDic)
+				foreach (var copyCount in copyCountByName)
 				{
-					if (sffcount.Value == 0)
-						sb.Append(sffcount.Key).Append(System.Environment.NewLine);
+					if (copyCount.Value == 0)
+						sb.Append(copyCount.Key).Append(System.Environment.NewLine);
 				}
 				result = sb.ToString();
 			}
